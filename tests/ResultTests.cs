@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
@@ -104,19 +103,17 @@ public class ResultTests : SceneTest {
 		GameObject theManager = Start(3, 0);
 		QualifyScreenManager theScreenManager = theManager.GetComponent<QualifyScreenManager>();
 
-		theScreenManager.SetNextState(QualifyScreenManager.State.SHOWSETTINGS);
-		theManager.SendMessage("Update");
+		Switch(theScreenManager, QualifyScreenManager.State.SHOWSETTINGS);
 		AssertShown(theScreenManager.settingsScreen, theScreenManager.qualifyScreen);
-		theScreenManager.SetNextState(QualifyScreenManager.State.SHOWSCREEN);
-		theManager.SendMessage("Update");
+		Switch(theScreenManager, QualifyScreenManager.State.SHOWSCREEN);
 		AssertShown(theScreenManager.qualifyScreen, theScreenManager.settingsScreen);
 
 		theScreenManager.ProcessEvent(QualifyScreenManager.Events.GOTONEXTLEVEL);
-		Assert.Equal(8, SceneManager.GetActiveScene().buildIndex);
+		Assert.Equal(8, Scene());
 		theScreenManager.ProcessEvent(QualifyScreenManager.Events.REPEATLEVEL);
-		Assert.Equal(7, SceneManager.GetActiveScene().buildIndex);
+		Assert.Equal(7, Scene());
 		theScreenManager.ProcessEvent(QualifyScreenManager.Events.GOTOCHOOSELEVEL);
-		Assert.Equal(GameConfig.CHOOSELEVEL_LEVELINDEX, SceneManager.GetActiveScene().buildIndex);
+		Assert.Equal(GameConfig.CHOOSELEVEL_LEVELINDEX, Scene());
 	}
 
 	[Fact]

@@ -24,6 +24,20 @@ public abstract class SceneTest {
 		return ResultScene.Child(theParent, theName);
 	}
 
+	protected static int Scene()
+	{
+		return SceneManager.GetActiveScene().buildIndex;
+	}
+
+	/// <summary>
+	/// A screen manager's SetNextState, then the next frame's Update.
+	/// </summary>
+	protected static void Switch(Component theManager, object theState)
+	{
+		theManager.gameObject.SendMessage("SetNextState", theState);
+		theManager.gameObject.SendMessage("Update");
+	}
+
 	protected static int Level(int theLevel)
 	{
 		return PlayerPrefs.GetInt("Level" + theLevel, GameConfig.LEVEL_STATE_LOCKED);

@@ -1,5 +1,4 @@
 // A stand-in for the Unity engine: the base object, components and behaviours.
-using System.Collections.Generic;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine

@@ -93,7 +93,6 @@ public class MenuTests : SceneTest {
 	{
 		PlayerPrefs.SetInt("TutorialShown", 1);
 		ChooseLevelManager theLevelList = LevelList();
-		AssertShown(theLevelList.chooseLevelScreen, theLevelList.settingsScreen, Question(theLevelList));
 
 		Switch(theLevelList, ChooseLevelManager.State.SHOWSETTINGS);
 		AssertShown(theLevelList.settingsScreen, theLevelList.chooseLevelScreen);

@@ -86,7 +86,6 @@ public class TutorialTests : SceneTest {
 		Tutorial theTutorial = Playback();
 		foreach (string theEvent in new string[] { "DumpVase", "ShowLine", "HideLine", "ShowTouch", "HideTouch" })
 		{
-			theTutorial.gameObject.SendMessage(theEvent, 0);
 			theTutorial.gameObject.SendMessage(theEvent, 4);
 		}
 

@@ -62,9 +62,8 @@ public class Tutorial : MonoBehaviour
 	public void ShowMessage(int index)
 	{
 		Utils.SetActiveRecursively(message.gameObject, true);
-		// Message index picks a texture directly from messageTexs, so it is 0-based and must be in
-		// range.
-		message.Find("Text").GetComponent<Renderer>().material.mainTexture = messageTexs[index];
+		// The clip's message index is 1-based, like the others; messageTexs is 0-based.
+		message.Find("Text").GetComponent<Renderer>().material.mainTexture = messageTexs[index - 1];
 	}
 
 	public void HideMessage()

@@ -59,7 +59,8 @@ public class TutorialTests : SceneTest {
 		Assert.True(theTutorial.vase2.GetComponent<Animation>().IsPlaying("dump"));
 		Assert.False(theTutorial.vase1.GetComponent<Animation>().IsPlaying("dump"));
 
-		theObject.SendMessage("ShowMessage", 1);
+		// The clip's indices are 1-based: the last message shows the last texture.
+		theObject.SendMessage("ShowMessage", 2);
 		Assert.True(theTutorial.message.gameObject.activeSelf);
 		Assert.Same(theTutorial.messageTexs[1], theTutorial.message.Find("Text").GetComponent<Renderer>().material.mainTexture);
 		theObject.SendMessage("HideMessage");

@@ -33,16 +33,16 @@ public class QualifyScreen : MonoBehaviour {
 		{
 			// Stars come from eggs left in the allowance; maxBroken 10, broken 4 gives 6, which
 			// earns every star whose threshold is 6 or less.
-			int egksSaved = theGameState.maxBroken-theGameState.brokenEggs;
-			if (egksSaved >= theGameState.qualify1)
+			int eggsSaved = theGameState.maxBroken-theGameState.brokenEggs;
+			if (eggsSaved >= theGameState.qualify1)
 			{
 				thisQualify = GameConfig.LEVEL_STATE_QUALIFY1;
 			}
-			if (egksSaved >= theGameState.qualify2)
+			if (eggsSaved >= theGameState.qualify2)
 			{
 				thisQualify = GameConfig.LEVEL_STATE_QUALIFY2;
 			}
-			if (egksSaved >= theGameState.qualify3)
+			if (eggsSaved >= theGameState.qualify3)
 			{
 				thisQualify = GameConfig.LEVEL_STATE_QUALIFY3;
 			}

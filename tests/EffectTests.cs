@@ -2,11 +2,11 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J16 and J17: the fader's clips and the corner anchor.
+/// The fader's clips and the corner anchor.
 /// </summary>
 public class EffectTests : SceneTest {
 	[Fact]
-	public void J16_FadesAndDimsPlayAtTheInverseOfTheirTime()
+	public void FadesAndDimsPlayAtTheInverseOfTheirTime()
 	{
 		GameObject theObject = new GameObject("Fader");
 		Animation theAnimation = theObject.AddComponent<Animation>();
@@ -27,7 +27,7 @@ public class EffectTests : SceneTest {
 	}
 
 	[Fact]
-	public void J17_CornerAnchorFollowsTheScreen()
+	public void CornerAnchorFollowsTheScreen()
 	{
 		GameObject theCamera = ResultScene.MainCamera();
 		theCamera.transform.position = new Vector3(0, 0, -10);

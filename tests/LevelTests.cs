@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J6 to J8 and J15: pause, leaving and ending a level, and the start message.
+/// Pause, leaving and ending a level, and the start message.
 /// </summary>
 public class LevelTests : SceneTest {
 	static GameScreenManager Level()
@@ -22,7 +22,7 @@ public class LevelTests : SceneTest {
 	}
 
 	[Fact]
-	public void J6_PauseInALevel()
+	public void PauseInALevel()
 	{
 		AudioSource theMusic = ResultScene.MainCamera().GetComponent<AudioSource>();
 		GameScreenManager theGame = Level();
@@ -48,7 +48,7 @@ public class LevelTests : SceneTest {
 	}
 
 	[Fact]
-	public void J7_LeaveALevel()
+	public void LeaveALevel()
 	{
 		GameScreenManager theGame = Level();
 
@@ -60,7 +60,7 @@ public class LevelTests : SceneTest {
 	}
 
 	[Fact]
-	public void J8_EndOfALevelLoadsTheResultOnlyOnceTheFadeHasRun()
+	public void EndOfALevelLoadsTheResultOnlyOnceTheFadeHasRun()
 	{
 		GameObject theFader = Child(ResultScene.MainCamera(), "Fader");
 		theFader.AddComponent<Animation>();
@@ -83,7 +83,7 @@ public class LevelTests : SceneTest {
 	}
 
 	[Fact]
-	public void J15_StartMessageLastsItsLifetimeOfUnpausedPlay()
+	public void StartMessageLastsItsLifetimeOfUnpausedPlay()
 	{
 		GameObject theLevelManager = new GameObject("LevelManager");
 		GameObject theMessage = new GameObject("StartMessage");

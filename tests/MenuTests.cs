@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// J1 to J5 and J12: the welcome screen, the level list with its tutorial question and reset, and
+/// The welcome screen, the level list with its tutorial question and reset, and
 /// the credits.
 /// </summary>
 public class MenuTests : SceneTest {
@@ -26,7 +26,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void J1_WelcomeScreen()
+	public void WelcomeScreen()
 	{
 		GameObject theManager = new GameObject("ScreenManager");
 		WelcomeScreenManager theWelcome = theManager.AddComponent<WelcomeScreenManager>();
@@ -47,7 +47,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void J2_TutorialQuestionOnTheLevelList()
+	public void TutorialQuestionOnTheLevelList()
 	{
 		ChooseLevelManager theLevelList = LevelList();
 
@@ -72,7 +72,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void J3_AnswerToTheTutorialQuestion()
+	public void AnswerToTheTutorialQuestion()
 	{
 		ChooseLevelManager theLevelList = LevelList();
 		GameObject theNo = Child(Question(theLevelList), "No");
@@ -89,7 +89,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void J4_LevelListNavigation()
+	public void LevelListNavigation()
 	{
 		PlayerPrefs.SetInt("TutorialShown", 1);
 		ChooseLevelManager theLevelList = LevelList();
@@ -108,7 +108,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void J5_ProgressReset()
+	public void ProgressReset()
 	{
 		PlayerPrefs.SetInt("TutorialShown", 1);
 		PlayerPrefs.SetInt("Level1", GameConfig.LEVEL_STATE_QUALIFY3);
@@ -129,7 +129,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void J12_Credits()
+	public void Credits()
 	{
 		GameObject theManager = new GameObject("ScreenManager");
 		CreditsScreenManager theCredits = theManager.AddComponent<CreditsScreenManager>();

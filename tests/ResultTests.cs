@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J9 to J11: the result scene, built as the example builds it.
+/// The result scene, built as the example builds it.
 /// </summary>
 public class ResultTests : SceneTest {
 	static GameObject Start(int theLevel, int theBroken)
@@ -23,7 +23,7 @@ public class ResultTests : SceneTest {
 	}
 
 	[Fact]
-	public void J9_LevelResult()
+	public void LevelResult()
 	{
 		Debug.isDebugBuild = true;
 		GameObject theManager = Start(3, 4);
@@ -98,7 +98,7 @@ public class ResultTests : SceneTest {
 	}
 
 	[Fact]
-	public void J10_ResultNavigation()
+	public void ResultNavigation()
 	{
 		GameObject theManager = Start(3, 0);
 		QualifyScreenManager theScreenManager = theManager.GetComponent<QualifyScreenManager>();
@@ -117,7 +117,7 @@ public class ResultTests : SceneTest {
 	}
 
 	[Fact]
-	public void J11_EndOfTheGame()
+	public void EndOfTheGame()
 	{
 		GameObject theManager = ResultScene.Build(10, 0);
 		GameObject theFinal = theManager.transform.Find("PantallaFinJuego").gameObject;

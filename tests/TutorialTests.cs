@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J13 and J14: the tutorial clip's events and the tutorial scene.
+/// The tutorial clip's events and the tutorial scene.
 /// </summary>
 public class TutorialTests : SceneTest {
 	static Tutorial Playback()
@@ -44,7 +44,7 @@ public class TutorialTests : SceneTest {
 	}
 
 	[Fact]
-	public void J13_TutorialPlayback()
+	public void TutorialPlayback()
 	{
 		Tutorial theTutorial = Playback();
 		GameObject theObject = theTutorial.gameObject;
@@ -117,7 +117,7 @@ public class TutorialTests : SceneTest {
 	}
 
 	[Fact]
-	public void J14_TutorialSceneSettingsFreezeTimeUntilLeftOrUnloaded()
+	public void TutorialSceneSettingsFreezeTimeUntilLeftOrUnloaded()
 	{
 		GameObject theManager = new GameObject("ScreenManager");
 		TutorialScreenManager theScene = theManager.AddComponent<TutorialScreenManager>();
